@@ -1,0 +1,232 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace GeomProxy
+{
+    /// <summary>
+    /// Geometry 3D point
+    /// </summary>
+    public class Point3d
+    {
+        public double X;
+        public double Y;
+        public double Z;
+
+        public Point3d(double xx, double yy, double zz)
+        {
+            X = xx;
+            Y = yy;
+            Z = zz;
+        }
+
+        public Point3d()
+        {
+            X = 0.0;
+            Y = 0.0;
+            Z = 0.0;
+        }
+
+        /// <summary>
+        /// Copy content of this class to native DIVect
+        /// </summary>
+        public unsafe void CopyTo(DIVect* v)
+        {
+            *(double*)((DIPoint*)v) = X;
+            *(double*)((DIVect*)((byte*)v + 8)) = Y;
+            *(double*)((DIPoint*)((byte*)v + 16)) = Z;
+        }
+
+        /// <summary>
+        /// Copy content of this class to native DIPoint
+        /// </summary>
+        public unsafe void CopyTo(DIPoint* pt)
+        {
+            *(double*)((DIPoint*)pt) = X;
+            *(double*)((DIVect*)((byte*)pt + 8)) = Y;
+            *(double*)((DIPoint*)((byte*)pt + 16)) = Z;
+        }
+    }
+
+    /// <summary>
+    /// List of Point3d
+    /// </summary>
+    public class Point3dList : System.Collections.Generic.List<Point3d>
+    {
+    }
+
+    /// <summary>
+    /// Exception thrown when checked parameter is not valid
+    /// </summary>
+    public class CheckParamsException : Exception
+    {
+        public CheckParamsException(string info) : base(info)
+        {
+        }
+    }
+
+    public class StdShapeBuilderManaged : IDisposable
+    {
+        private ModelNet m_model;
+        private string m_name;
+        private Point3d m_sectionOrigin;
+        private double g_tol;
+        private bool m_useBSplines;
+
+        #region ConstructorDestructor
+
+        public StdShapeBuilderManaged(ModelNet model, [MarshalAs(UnmanagedType.U1)] bool useBSplines)
+        {
+            m_model = model;
+            m_name = "";
+            g_tol = 1e-08;
+            m_useBSplines = useBSplines;
+        }
+
+        #endregion
+
+        #region Common
+
+        /// <summary>
+        /// Set name for created object
+        /// </summary>
+        public void SetObjectName(string name)
+        {
+            m_name = name;
+        }
+
+        /// <summary>
+        /// Set origin of section local frame in global coordinates.
+        /// </summary>
+        public void SetSectionLocalFrameOrigin(Point3d origin)
+        {
+            m_sectionOrigin = origin;
+        }
+        #endregion
+
+        #region Dual mode
+
+        public void CheckCylinderParams(double radius, double height, int geomResolution)
+        {
+            double tol = g_tol;
+            if (radius <= tol)
+                throw new CheckParamsException("Circle radius should be positive value");
+
+            if (height <= tol)
+                throw new CheckParamsException("Circle height should be positive value");
+
+            if (geomResolution <= 0 || geomResolution > 10000)
+                throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        public void CheckConeParams(double baseRadius, double height, int geomResolution)
+        {
+            double tol = g_tol;
+            if (baseRadius <= tol)
+                throw new CheckParamsException("Cone base radius should be positive value");
+
+            if (height <= tol)
+                throw new CheckParamsException("Cone height should be positive value");
+
+            if (geomResolution <= 0 || geomResolution > 10000)
+                throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        public void CheckDiskParams(double innerRadius, double outerRadius, int geomResolution)
+        {
+            double tol = g_tol;
+            if (innerRadius <= tol)
+                throw new CheckParamsException("Disk inner radius should be positive value");
+
+            if (outerRadius <= tol)
+                throw new CheckParamsException("Disk outer radius should be positive value");
+ 
+            if (geomResolution <= 0 || geomResolution > 10000)
+                throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        public void CheckSphereParams(double radius, int geomResolution)
+        {
+            if (radius <= g_tol)
+                throw new CheckParamsException("Sphere radius should be positive value");
+      
+            if (geomResolution <= 0 || geomResolution > 10000)
+                throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        public void CheckBoxParams(double width, double height, double length)
+        {
+            double tol = g_tol;
+            if (width <= tol)
+                throw new CheckParamsException("Box width should be positive value");
+
+            if (height <= tol)
+                throw new CheckParamsException("Box height should be positive value");
+
+            if (length <= tol)
+                throw new CheckParamsException("Box length should be positive value");
+        }
+
+        public void CheckTorusParams(double radius, double radiusTube, int geomResolution)
+        {
+            double tol = g_tol;
+            if (radius <= tol)
+                throw new CheckParamsException("Torus radius should be positive value");
+
+            if (radiusTube <= tol)
+                throw new CheckParamsException("Torus tube radius should be positive value");
+
+            if (geomResolution <= 0 || geomResolution > 10000)
+                throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        #endregion
+
+        #region Single Position Build
+
+        public void CheckCircleParams(double radius)
+        {
+            if (radius <= g_tol)
+                throw new CheckParamsException("Circle radius should be positive value");
+        }
+        public void CheckEllipseParams(double bigRadius, double smallRadius)
+        {
+            double tol = g_tol;
+            if (bigRadius <= tol)
+                throw new CheckParamsException("Ellipse big radius should be positive value");
+
+            if (smallRadius <= tol)
+                throw new CheckParamsException("Ellipse small radius should be positive value");
+        }
+        #endregion
+
+        /// <summary>
+        /// Get m_name in ANSI char coding
+        /// </summary>
+        private unsafe sbyte* GetNameAnsi()
+        {
+            IntPtr pstr = Marshal.StringToHGlobalAnsi(m_name);
+            return (sbyte*)pstr.ToPointer();
+        }
+
+        private void CheckGeomResolution(int geomResolution)
+        {
+            if (geomResolution <= 0 || geomResolution > 10000)
+                throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        #region IDisposable Members
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+        }
+
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((Object)this);
+        }
+
+        #endregion
+    }
+}

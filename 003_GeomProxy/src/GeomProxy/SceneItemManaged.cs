@@ -1,0 +1,124 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace GeomProxy
+{
+    public class SceneItemManaged : IDisposable
+    {
+        
+        /// <summary>
+        /// Reference to the native SceneItem item
+        /// </summary>
+        protected unsafe SceneItem* m_pSceneItem;
+
+        protected unsafe void SetSceneItem(SceneItem* pItem)
+        {
+            m_pSceneItem = pItem;
+        }
+
+        /// <summary>
+        ///  Access the underlying native SceneItem object.
+        /// </summary>
+        public unsafe SceneItem* GetSceneItem()
+        {
+            return m_pSceneItem;
+        }
+
+        /// <summary>
+        /// Wrap the native SceneItem object.
+        /// </summary>
+        public unsafe SceneItemManaged(SceneItemManaged aItem)
+        {
+            m_pSceneItem = aItem.m_pSceneItem;
+        }
+
+        /// <summary>
+        /// Wrap the native SceneItem
+        /// </summary>
+        public unsafe SceneItemManaged(SceneItem* pSceneItem)
+        {
+            m_pSceneItem = pSceneItem;
+        }
+        
+        /// <summary>
+        /// Default construct with null native SceneItem
+        /// </summary>      
+        public unsafe SceneItemManaged()
+        {
+            m_pSceneItem = null;
+        }
+
+        /// <summary>
+        /// Determine if the instance wraps a NULL SceneItem
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool IsEmpty()
+        {
+            return m_pSceneItem == null ? true : false;
+        }
+
+        /// <summary>
+        /// Determine if the instance wraps the same SceneItem as aItem
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsEqualTo(SceneItemManaged aItem)
+        {
+            return m_pSceneItem == aItem.m_pSceneItem ? true : false;
+        }
+        
+        /// <summary>
+        /// Determine if the instance wraps a section.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsSection()
+        {
+            const String s = "CSectionBase";
+            bool result = CDispatchImpl.IsKindOf(m_pSceneItem, RTTICheck.GetRTTIClassDesc_k(s)) == 0 ? false : true;
+            return result;
+        }
+
+        /// <summary>
+        /// Determine if the instance wraps a visible section.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsVisible()
+        {
+            return IsEmpty() ? false : ElemtCPP.IsVisible(m_pSceneItem);
+        }
+
+        /// <summary>
+        /// Determine if the instance wraps a selected section.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsSelected()
+        {
+            return IsEmpty() ? false : CModelCPP.IsSelected((Elemt*)m_pSceneItem);
+        }
+
+        public unsafe SceneItemManaged GetParent()
+        {
+            return IsEmpty() ? new SceneItemManaged() : ElemtCPP.GetParent(m_pSceneItem->pParent);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool HasParent()
+        {
+            return IsEmpty() ? false : (m_pSceneItem->pParent != null ? true : false);
+        }
+          
+        #region IDisposable Members
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        {
+        }
+
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((Object)this);
+        }
+
+        #endregion
+    }
+}
