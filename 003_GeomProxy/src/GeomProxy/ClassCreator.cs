@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using KernCADnet;
 
 namespace GeomProxy
 {
@@ -118,6 +119,12 @@ namespace GeomProxy
                 throw new CheckParamsException("Resolution must be between 1 and 10000");
         }
 
+        public SectionNet BuildCylinder(double radius, double height, int geomResolution)
+        {
+            CheckCylinderParams(radius, height, geomResolution);
+            return Build(StdShape.Cylinder, radius, height, 0.0, geomResolution);
+        }
+
         public void CheckConeParams(double baseRadius, double height, int geomResolution)
         {
             double tol = g_tol;
@@ -129,6 +136,12 @@ namespace GeomProxy
 
             if (geomResolution <= 0 || geomResolution > 10000)
                 throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        public SectionNet BuildCone(double baseRadius, double height, int geomResolution)
+        {
+            CheckConeParams(baseRadius, height, geomResolution);
+            return Build(StdShape.Cone, baseRadius, height, 0.0, geomResolution);
         }
 
         public void CheckDiskParams(double innerRadius, double outerRadius, int geomResolution)
@@ -144,6 +157,12 @@ namespace GeomProxy
                 throw new CheckParamsException("Resolution must be between 1 and 10000");
         }
 
+        public SectionNet BuildDisk(double innerRadius, double outerRadius, int geomResolution)
+        {
+            CheckDiskParams(innerRadius, outerRadius, geomResolution);
+            return Build(StdShape.Disk, innerRadius, outerRadius, 0.0, geomResolution);
+        }
+
         public void CheckSphereParams(double radius, int geomResolution)
         {
             if (radius <= g_tol)
@@ -151,6 +170,12 @@ namespace GeomProxy
       
             if (geomResolution <= 0 || geomResolution > 10000)
                 throw new CheckParamsException("Resolution must be between 1 and 10000");
+        }
+
+        public SectionNet BuildSphere(double radius, int geomResolution)
+        {
+            CheckSphereParams(radius, geomResolution);
+            return Build(StdShape.Sphere, radius, 0.0, 0.0, geomResolution);
         }
 
         public void CheckBoxParams(double width, double height, double length)
@@ -166,6 +191,13 @@ namespace GeomProxy
                 throw new CheckParamsException("Box length should be positive value");
         }
 
+        public SectionNet BuildBox(double width, double height, double length, int geomResolution)
+        {
+            CheckBoxParams(width, height, length);
+            CheckGeomResolution(geomResolution);
+            return Build(StdShape.Box, width, height, length, geomResolution);
+        }
+
         public void CheckTorusParams(double radius, double radiusTube, int geomResolution)
         {
             double tol = g_tol;
@@ -179,6 +211,12 @@ namespace GeomProxy
                 throw new CheckParamsException("Resolution must be between 1 and 10000");
         }
 
+        public SectionNet BuildTorus(double radius, double radiusTube, int geomResolution)
+        {
+            CheckTorusParams(radius, radiusTube, geomResolution);
+            return Build(StdShape.Torus, radius, radiusTube, 0.0, geomResolution);
+        }
+
         #endregion
 
         #region Single Position Build
@@ -188,6 +226,13 @@ namespace GeomProxy
             if (radius <= g_tol)
                 throw new CheckParamsException("Circle radius should be positive value");
         }
+
+        public SectionNet BuildCircle(double radius)
+        {
+            CheckCircleParams(radius);
+            return Build(StdShape.Circle, radius, 0.0, 0.0, 0);
+        }
+
         public void CheckEllipseParams(double bigRadius, double smallRadius)
         {
             double tol = g_tol;
@@ -196,6 +241,12 @@ namespace GeomProxy
 
             if (smallRadius <= tol)
                 throw new CheckParamsException("Ellipse small radius should be positive value");
+        }
+
+        public SectionNet BuildEllipse(double bigRadius, double smallRadius)
+        {
+            CheckEllipseParams(bigRadius, smallRadius);
+            return Build(StdShape.Ellipse, bigRadius, smallRadius, 0.0, 0);
         }
         #endregion
 
@@ -206,6 +257,25 @@ namespace GeomProxy
         {
             IntPtr pstr = Marshal.StringToHGlobalAnsi(m_name);
             return (sbyte*)pstr.ToPointer();
+        }
+
+        /// <summary>
+        /// Have the native model add the standard shape as a new section
+        /// </summary>
+        private unsafe SectionNet Build(StdShape shape, double size1, double size2, double size3, int geomResolution)
+        {
+            Model* pMod = m_model.m_pModel;
+            if (pMod == null)
+                return new SectionNet();
+
+            DIPoint origin;
+            m_sectionOrigin.CopyTo(&origin);
+            sbyte* name = GetNameAnsi();
+            SceneItem* pSection = pMod->AddStdShape(shape, name, &origin, m_useBSplines, size1, size2, size3, geomResolution);
+            Marshal.FreeHGlobal((IntPtr)name);
+
+            m_model.SetPersistModifiedFlag(true);
+            return new SectionNet(pSection);
         }
 
         private void CheckGeomResolution(int geomResolution)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Runtime.InteropServices;
 
 namespace GeomProxy
@@ -114,6 +115,82 @@ namespace GeomProxy
                 return true;
             }
             return false;
+        }
+
+        public unsafe void Delete(ArrayList items, ModelNet aModel)
+        {
+            if (aModel.m_pModel == null)
+                return;
+
+            bool bDeleted = false;
+            foreach (SceneItemManaged itemManaged in items)
+            {
+                if (itemManaged.IsEmpty() == false)
+                {
+                    aModel.m_pModel->Delete(itemManaged.GetSceneItem());
+                    bDeleted = true;
+                }
+            }
+            if (bDeleted)
+                aModel.SetPersistModifiedFlag(true);
+        }
+
+        public unsafe void Join(SectionNet aSection, ModelNet aModel)
+        {
+            if ((aSection.IsEmpty() == false) && (aModel.m_pModel != null))
+            {
+                if (aModel.m_pModel->Join(aSection.GetSceneItem()))
+                    aModel.SetPersistModifiedFlag(true);
+            }
+        }
+
+        public unsafe void JoinToCurrent(SceneItemManaged itemManaged, ModelNet aModel)
+        {
+            if ((itemManaged.IsEmpty() == false) && (aModel.m_pModel != null))
+            {
+                aModel.JoinToCurrent(itemManaged, false);
+                SectionNet current = aModel.GetCurrentSection();
+                if ((current.IsEmpty() == false) && itemManaged.GetParent().IsEqualTo(current))
+                    aModel.SetPersistModifiedFlag(true);
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Subtract(SectionNet aSection, ModelNet aModel, [MarshalAs(UnmanagedType.U1)] bool bClearAllFlag)
+        {
+            if ((aSection.IsEmpty() == false) && (aModel.m_pModel != null))
+            {
+                if (!aModel.m_pModel->Subtract(aSection.GetSceneItem(), bClearAllFlag))
+                    return false;
+
+                aModel.SetPersistModifiedFlag(true);
+                return true;
+            }
+            return false;
+        }
+
+        public unsafe void DeleteAllObjects()
+        {
+            if ((m_model != null) && (m_model.m_pModel != null))
+            {
+                m_model.m_pModel->DeleteAll();
+                m_model.SetPersistModifiedFlag(true);
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Is3DBuggerOn()
+        {
+            return m_pModelEditor == null ? false : m_pModelEditor->Is3DBuggerOn();
+        }
+
+        /// <summary>
+        /// The explorer closes: the view drops the selection that it was sent
+        /// </summary>
+        public void OnClosing()
+        {
+            if (m_viewAdaptor != null)
+                m_viewAdaptor.OnNotifySelectionChanged(new ArrayList());
         }
 
         public void GoTo(SceneItemManaged aItem)

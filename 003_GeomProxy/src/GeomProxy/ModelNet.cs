@@ -15,6 +15,11 @@ namespace GeomProxy
             m_pModel = null;
         }
 
+        public unsafe ModelNet(int pModel)
+        {
+            m_pModel = (Model*)pModel;
+        }
+
         #region IsEmpty
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsEmpty()
@@ -75,6 +80,17 @@ namespace GeomProxy
             pMod->SetCurrentSection(section);
         }
 
+        /// <summary>
+        /// Make the section current; null leaves no section current
+        /// </summary>
+        public unsafe void SetCurrentSection(SectionNet section)
+        {
+            Model* pMod = m_pModel;
+            if (pMod == null)
+                return;
+            pMod->SetCurrentSection(section == null ? null : section.GetSceneItem());
+        }
+
         public unsafe void ResetCurrentSection()
         {
             Model* pMod = m_pModel;
@@ -84,6 +100,44 @@ namespace GeomProxy
         }
         #endregion
         
+        public unsafe SectionNet GetSection(int iSectionIdx)
+        {
+            Model* pMod = m_pModel;
+            if (pMod == null)
+                return new SectionNet();
+
+            return new SectionNet(pMod->GetSceneItem(iSectionIdx, Model.EScItemType.scSections));
+        }
+
+        /// <summary>
+        /// Index of the section among all sections in tree order; -1 when not found
+        /// </summary>
+        public int FindSection(SectionNet aSection)
+        {
+            return FindSection(aSection, true);
+        }
+
+        /// <summary>
+        /// Index of the section among all sections in tree order, or among the top level sections only; -1 when not found
+        /// </summary>
+        public unsafe int FindSection(SectionNet aSection, [MarshalAs(UnmanagedType.U1)]bool bRecursive)
+        {
+            Model* pMod = m_pModel;
+            if ((pMod == null) || aSection.IsEmpty())
+                return -1;
+            return pMod->FindSection(aSection.GetSceneItem(), bRecursive);
+        }
+
+        public unsafe SectionNet AddReplica(SectionNet aSection)
+        {
+            Model* pMod = m_pModel;
+            if ((pMod == null) || aSection.IsEmpty())
+                return null;
+
+            SceneItem* pCopy = pMod->AddReplica(aSection.GetSceneItem());
+            return pCopy == null ? null : new SectionNet(pCopy);
+        }
+
         public unsafe SceneItemManaged GetItem(int iItemIdx)
         {
             Model* pMod = m_pModel;

@@ -95,6 +95,53 @@ namespace GeomProxy
             return IsEmpty() ? false : CModelCPP.IsSelected((Elemt*)m_pSceneItem);
         }
 
+        /// <summary>
+        /// The class of the wrapped item: eC3DSectionId names the class C3DSection, and so on.
+        /// </summary>
+        public unsafe ValtaZaClassId GetActualClass()
+        {
+            foreach (string idName in Enum.GetNames(typeof(ValtaZaClassId)))
+            {
+                if (!idName.StartsWith("e") || !idName.EndsWith("Id"))
+                    continue;
+                string className = idName.Substring(1, idName.Length - 3);
+                if (CDispatchImpl.IsKindOf(m_pSceneItem, RTTICheck.GetRTTIClassDesc_k(className)) != 0)
+                    return (ValtaZaClassId)Enum.Parse(typeof(ValtaZaClassId), idName);
+            }
+            return ValtaZaClassId.eSceneItem;
+        }
+
+        public unsafe string GetName()
+        {
+            return IsEmpty() ? "" : new string(m_pSceneItem->GetName());
+        }
+
+        /// <summary>
+        /// Rename the item; the native item refuses an empty name.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool SetName(string name)
+        {
+            if (IsEmpty())
+                return false;
+
+            IntPtr pstr = Marshal.StringToHGlobalAnsi(name);
+            bool result = m_pSceneItem->SetName((sbyte*)pstr.ToPointer());
+            Marshal.FreeHGlobal(pstr);
+            return result;
+        }
+
+        public unsafe string GetLayerName()
+        {
+            return IsEmpty() ? "" : new string(m_pSceneItem->GetLayerName());
+        }
+
+        public unsafe void SetVisible([MarshalAs(UnmanagedType.U1)] bool bShow)
+        {
+            if (!IsEmpty())
+                m_pSceneItem->SetVisible(bShow);
+        }
+
         public unsafe SceneItemManaged GetParent()
         {
             return IsEmpty() ? new SceneItemManaged() : ElemtCPP.GetParent(m_pSceneItem->pParent);

@@ -1,4 +1,5 @@
 using System.Runtime.ExceptionServices;
+using KernCADnet;
 using System.Runtime.InteropServices;
 
 namespace GeomProxy
@@ -8,6 +9,86 @@ namespace GeomProxy
     /// </summary>
     public class SceneItemOrientedManaged : SceneItemManaged
     {
+        public SceneItemOrientedManaged()
+        {
+        }
+
+        /// <summary>
+        /// Wrap the item when it has a local frame; else the instance is empty.
+        /// </summary>
+        public unsafe SceneItemOrientedManaged(SceneItemManaged aItem)
+        {
+            if ((aItem != null) && (aItem.IsEmpty() == false) && aItem.GetSceneItem()->HasLocalFrame())
+                SetSceneItem(aItem.GetSceneItem());
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool GetFrameFlag()
+        {
+            return IsEmpty() ? false : m_pSceneItem->GetFrameFlag();
+        }
+
+        public unsafe void SetFrameFlag([MarshalAs(UnmanagedType.U1)] bool bShow)
+        {
+            if (!IsEmpty())
+                m_pSceneItem->SetFrameFlag(bShow);
+        }
+
+        public unsafe FrameOrigin GetLocalFrameOrigin()
+        {
+            FrameOrigin theOrigin = new FrameOrigin();
+            if (!IsEmpty())
+            {
+                DIPoint pt = m_pSceneItem->GetOrigin();
+                theOrigin.x = pt.x;
+                theOrigin.y = pt.y;
+                theOrigin.z = pt.z;
+            }
+            return theOrigin;
+        }
+
+        public unsafe void SetOrigin(double x, double y, double z)
+        {
+            if (IsEmpty())
+                return;
+            DIPoint pt;
+            new Point3d(x, y, z).CopyTo(&pt);
+            m_pSceneItem->SetOrigin(&pt);
+        }
+
+        public unsafe void TranslateByLocalVector(double x, double y, double z)
+        {
+            if (IsEmpty())
+                return;
+            DIVect v;
+            new Point3d(x, y, z).CopyTo(&v);
+            m_pSceneItem->TranslateBy(&v, true);
+        }
+
+        public unsafe void TranslateByGlobalVector(double x, double y, double z)
+        {
+            if (IsEmpty())
+                return;
+            DIVect v;
+            new Point3d(x, y, z).CopyTo(&v);
+            m_pSceneItem->TranslateBy(&v, false);
+        }
+
+        public unsafe void ResetOrientation()
+        {
+            if (!IsEmpty())
+                m_pSceneItem->ResetOrientation();
+        }
+
+        /// <summary>
+        /// Rotate about the frame's own origin by angle degrees, about axis 0, 1, 2 (X, Y, Z), local or global.
+        /// </summary>
+        public unsafe void RotateBy(double angle, int axis, [MarshalAs(UnmanagedType.U1)] bool bLocal)
+        {
+            if (!IsEmpty())
+                m_pSceneItem->RotateBy(angle, axis, bLocal);
+        }
+
         public static SceneItemOrientedManaged GetSceneItemOriented()
         {
             return new SceneItemOrientedManaged();
