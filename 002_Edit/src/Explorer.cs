@@ -205,46 +205,46 @@ namespace Edit
             ClassTypeIndex retClassIndex = ClassTypeIndex.__ErrorIdx;
 			switch (aSceneItem.GetActualClass())
 			{
-			case ValtaZaClassId.C3DSection:
+			case ValtaZaClassId.eC3DSectionId:
 				retClassIndex = ClassTypeIndex.eC3DSectionIdx;
 				break;
-			case ValtaZaClassId.CSectSOR:
+			case ValtaZaClassId.eCSectSORId:
 				retClassIndex = ClassTypeIndex.eCSectSORIdx;
 				break;
-			case ValtaZaClassId.MeshSectBase:
+			case ValtaZaClassId.eMeshSectBaseId:
 				retClassIndex = ClassTypeIndex.eMeshSectBaseIdx;
 				break;
-			case ValtaZaClassId.PointArraySection:
+			case ValtaZaClassId.ePointArraySectionId:
 				retClassIndex = ClassTypeIndex.ePointArraySectionIdx;
 				break;
-			case ValtaZaClassId.SectionOcc:
+			case ValtaZaClassId.eSectionOccId:
 				retClassIndex = ClassTypeIndex.eSectionOccIdx;
 				break;
-			case ValtaZaClassId.Label3D:
+			case ValtaZaClassId.eLabel3DId:
 				retClassIndex = ClassTypeIndex.eLabel3DIdx;
 				break;
-			case ValtaZaClassId.SegmentStripSection:
+			case ValtaZaClassId.eSegmentStripSectionId:
 				retClassIndex = ClassTypeIndex.eSegmentStripSectionIdx;
 				break;
-			case ValtaZaClassId.ViewPoint:
+			case ValtaZaClassId.eViewPointId:
 				retClassIndex = ClassTypeIndex.eViewPointIdx;
 				break;
-			case ValtaZaClassId.LineSection:
+			case ValtaZaClassId.eLineSectionId:
 				retClassIndex = ClassTypeIndex.eLineSectionIdx;
 				break;
-			case ValtaZaClassId.Overlay:
+			case ValtaZaClassId.eOverlayId:
 				retClassIndex = ClassTypeIndex.eOverlayIdx;
 				break;
-			case ValtaZaClassId.Measurement:
+			case ValtaZaClassId.eMeasurementId:
 				retClassIndex = ClassTypeIndex.eMeasurementIdx;
 				break;
-            case ValtaZaClassId.BRepTextSection:
+            case ValtaZaClassId.eBRepTextSectionId:
                 retClassIndex = ClassTypeIndex.eBRepTextSectionId;
                 break;
-            case ValtaZaClassId.BRepCharSection:
+            case ValtaZaClassId.eBRepCharSectionId:
                 retClassIndex = ClassTypeIndex.eBRepCharSectionId;
                 break;
-            case ValtaZaClassId.SmartLabel:
+            case ValtaZaClassId.eSmartLabelId:
                 retClassIndex = ClassTypeIndex.eSmartLabelIdx;
                 break;
             }
