@@ -326,10 +326,10 @@ namespace Edit
 				}
 				if( firstName != name )
 				{
-					return false;
+					return true;
 				}
 			}
-			return true;
+			return false;
 		}
 
 		public void ShowAll(bool bShow)
