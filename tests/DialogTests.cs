@@ -22,11 +22,11 @@ public unsafe class DialogTests : ExplorerTest
         Application.Idle += idle;
     }
 
-    void Fill(NewStandardObjectForm dialog, string kind, params decimal[] sizes)
+    void Fill(NewStandardObjectForm dialog, string kind, params string[] sizes)
     {
         Field<ComboBox>("cbKind", dialog).SelectedItem = kind;
         for (int i = 0; i < sizes.Length; i++)
-            Field<NumericUpDown[]>("nudSizes", dialog)[i].Value = sizes[i];
+            Field<TextBox[]>("tbSizes", dialog)[i].Text = sizes[i];
     }
 
     [Fact]
@@ -35,10 +35,10 @@ public unsafe class DialogTests : ExplorerTest
         Open(Sample);
         OnNewObjectDialog(dialog =>
         {
-            Fill(dialog, "Torus", 4, 1);
-            Field<NumericUpDown>("nudResolution", dialog).Value = 24;
+            Fill(dialog, "Torus", "4", "1");
+            Field<TextBox>("tbResolution", dialog).Text = "24";
             Field<CheckBox>("cbBSplines", dialog).Checked = true;
-            Field<NumericUpDown[]>("nudOrigin", dialog)[0].Value = 5;
+            Field<TextBox[]>("tbOrigin", dialog)[0].Text = "5";
             Click("btnOK", dialog);
         });
         Click("newObjectMainMnuItem");
@@ -55,7 +55,7 @@ public unsafe class DialogTests : ExplorerTest
         string shown = null;
         OnNewObjectDialog(dialog =>
         {
-            Fill(dialog, "Sphere", 0);
+            Fill(dialog, "Sphere", "0");
             Click("btnOK", dialog);
             shown = Field<Label>("lblError", dialog).Text;
             Assert.True(dialog.Visible);
@@ -74,29 +74,29 @@ public unsafe class DialogTests : ExplorerTest
         Select("Cover");
         Click("btnPosition");
         PositionAndOrientationForm form = Field<PositionAndOrientationForm>("m_poForm");
-        Func<string, NumericUpDown> box = name => Field<NumericUpDown>(name, form);
+        Func<string, TextBox> box = name => Field<TextBox>(name, form);
 
-        box("nudTranslateX").Value = 1;
-        box("nudTranslateY").Value = 2;
-        box("nudTranslateZ").Value = 3;
+        box("tbTranslateX").Text = "1";
+        box("tbTranslateY").Text = "2";
+        box("tbTranslateZ").Text = "3";
         Click("btnApply", form);
         Assert.Contains(" origin=1,2,3 ", Line("Cover"));
-        Assert.Equal(2, box("nudOriginY").Value);
+        Assert.Equal("2", box("tbOriginY").Text);
 
-        box("nudTranslateY").Value = box("nudTranslateZ").Value = 0;
-        box("nudTranslateX").Value = 0;
-        box("nudAngle").Value = 90;
+        box("tbTranslateY").Text = box("tbTranslateZ").Text = "0";
+        box("tbTranslateX").Text = "0";
+        box("tbAngle").Text = "90";
         Field<RadioButton>("rbAxisZ", form).Checked = true;
         Field<RadioButton>("rbLocalCS", form).Checked = true;
         Click("btnApply", form);
-        box("nudAngle").Value = 0;
-        box("nudTranslateX").Value = 1;
+        box("tbAngle").Text = "0";
+        box("tbTranslateX").Text = "1";
         Click("btnApply", form);
         Assert.Contains(" origin=1,3,3 orientation=0,-1,0,1,0,0,0,0,1", Line("Cover"));
 
         Click("btnResetOrientation", form);
-        box("nudTranslateX").Value = 0;
-        box("nudOriginX").Value = 7;
+        box("tbTranslateX").Text = "0";
+        box("tbOriginX").Text = "7";
         Click("btnApply", form);
         Assert.Contains(" origin=7,3,3 orientation=1,0,0,0,1,0,0,0,1", Line("Cover"));
 

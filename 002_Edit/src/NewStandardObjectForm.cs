@@ -39,14 +39,14 @@ namespace Edit
 		private System.Windows.Forms.Label lblKind;
 		private System.Windows.Forms.ComboBox cbKind;
 		private System.Windows.Forms.Label[] lblSizes;
-		private System.Windows.Forms.NumericUpDown[] nudSizes;
+		private System.Windows.Forms.TextBox[] tbSizes;
 		private System.Windows.Forms.Label lblResolution;
-		private System.Windows.Forms.NumericUpDown nudResolution;
+		private System.Windows.Forms.TextBox tbResolution;
 		private System.Windows.Forms.CheckBox cbBSplines;
 		private System.Windows.Forms.Label lblName;
 		private System.Windows.Forms.TextBox tbName;
 		private System.Windows.Forms.Label lblOrigin;
-		private System.Windows.Forms.NumericUpDown[] nudOrigin;
+		private System.Windows.Forms.TextBox[] tbOrigin;
 		private System.Windows.Forms.Label lblError;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
@@ -63,21 +63,25 @@ namespace Edit
 			return cbKind.SelectedIndex <= (int)ShapeKind.Torus;
 		}
 
-		private double SizeValue(int i)
+		/// <summary>
+		/// The number typed in a field; 0 when it holds none, which the checks refuse where it matters
+		/// </summary>
+		private static double Number(System.Windows.Forms.TextBox aBox)
 		{
-			return (double)nudSizes[i].Value;
+			double value;
+			return double.TryParse(aBox.Text, out value) ? value : 0.0;
 		}
 
 		private void cbKind_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			string[] labels = SizeLabels[cbKind.SelectedIndex];
-			for (int i = 0; i < nudSizes.Length; i++)
+			for (int i = 0; i < tbSizes.Length; i++)
 			{
 				lblSizes[i].Visible = i < labels.Length;
-				nudSizes[i].Visible = i < labels.Length;
+				tbSizes[i].Visible = i < labels.Length;
 				lblSizes[i].Text = i < labels.Length ? labels[i] : "";
 			}
-			nudResolution.Enabled = IsDualMode();
+			tbResolution.Enabled = IsDualMode();
 			cbBSplines.Enabled = IsDualMode();
 			lblError.Text = "";
 		}
@@ -87,35 +91,36 @@ namespace Edit
 			using (StdShapeBuilderManaged builder = new StdShapeBuilderManaged(m_model, cbBSplines.Checked))
 			{
 				builder.SetObjectName(tbName.Text);
-				builder.SetSectionLocalFrameOrigin(new Point3d((double)nudOrigin[0].Value, (double)nudOrigin[1].Value, (double)nudOrigin[2].Value));
-				int resolution = (int)nudResolution.Value;
+				builder.SetSectionLocalFrameOrigin(new Point3d(Number(tbOrigin[0]), Number(tbOrigin[1]), Number(tbOrigin[2])));
+				int resolution;
+				int.TryParse(tbResolution.Text, out resolution);
 				try
 				{
 					switch ((ShapeKind)cbKind.SelectedIndex)
 					{
 					case ShapeKind.Cylinder:
-						builder.BuildCylinder(SizeValue(0), SizeValue(1), resolution);
+						builder.BuildCylinder(Number(tbSizes[0]), Number(tbSizes[1]), resolution);
 						break;
 					case ShapeKind.Cone:
-						builder.BuildCone(SizeValue(0), SizeValue(1), resolution);
+						builder.BuildCone(Number(tbSizes[0]), Number(tbSizes[1]), resolution);
 						break;
 					case ShapeKind.Disk:
-						builder.BuildDisk(SizeValue(0), SizeValue(1), resolution);
+						builder.BuildDisk(Number(tbSizes[0]), Number(tbSizes[1]), resolution);
 						break;
 					case ShapeKind.Sphere:
-						builder.BuildSphere(SizeValue(0), resolution);
+						builder.BuildSphere(Number(tbSizes[0]), resolution);
 						break;
 					case ShapeKind.Box:
-						builder.BuildBox(SizeValue(0), SizeValue(1), SizeValue(2), resolution);
+						builder.BuildBox(Number(tbSizes[0]), Number(tbSizes[1]), Number(tbSizes[2]), resolution);
 						break;
 					case ShapeKind.Torus:
-						builder.BuildTorus(SizeValue(0), SizeValue(1), resolution);
+						builder.BuildTorus(Number(tbSizes[0]), Number(tbSizes[1]), resolution);
 						break;
 					case ShapeKind.Circle:
-						builder.BuildCircle(SizeValue(0));
+						builder.BuildCircle(Number(tbSizes[0]));
 						break;
 					case ShapeKind.Ellipse:
-						builder.BuildEllipse(SizeValue(0), SizeValue(1));
+						builder.BuildEllipse(Number(tbSizes[0]), Number(tbSizes[1]));
 						break;
 					}
 				}
@@ -130,17 +135,13 @@ namespace Edit
 			Close();
 		}
 
-		private static System.Windows.Forms.NumericUpDown NewNumberBox(decimal value, int decimalPlaces, int x, int y, int tabIndex)
+		private static System.Windows.Forms.TextBox NewNumberBox(string text, int x, int y, int tabIndex)
 		{
-			System.Windows.Forms.NumericUpDown aBox = new System.Windows.Forms.NumericUpDown();
-			aBox.DecimalPlaces = decimalPlaces;
-			aBox.Minimum = -1000000;
-			aBox.Maximum = 1000000;
-			aBox.Value = value;
+			System.Windows.Forms.TextBox aBox = new System.Windows.Forms.TextBox();
+			aBox.Text = text;
 			aBox.Location = new System.Drawing.Point(x, y);
-			aBox.Size = new System.Drawing.Size(70, 20);
+			aBox.Size = new System.Drawing.Size(90, 20);
 			aBox.TabIndex = tabIndex;
-			aBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			return aBox;
 		}
 
@@ -158,22 +159,22 @@ namespace Edit
 			this.lblKind = NewLabel("Kind:", 12, 15);
 			this.cbKind = new System.Windows.Forms.ComboBox();
 			this.lblSizes = new System.Windows.Forms.Label[3];
-			this.nudSizes = new System.Windows.Forms.NumericUpDown[3];
+			this.tbSizes = new System.Windows.Forms.TextBox[3];
 			for (int i = 0; i < 3; i++)
 			{
 				this.lblSizes[i] = NewLabel("", 12, 47 + 28 * i);
-				this.nudSizes[i] = NewNumberBox(1, 3, 110, 45 + 28 * i, 1 + i);
+				this.tbSizes[i] = NewNumberBox("1", 110, 45 + 28 * i, 1 + i);
 			}
 			this.lblResolution = NewLabel("Resolution:", 12, 131);
-			this.nudResolution = NewNumberBox(16, 0, 110, 129, 4);
+			this.tbResolution = NewNumberBox("16", 110, 129, 4);
 			this.cbBSplines = new System.Windows.Forms.CheckBox();
 			this.lblName = NewLabel("Name:", 12, 187);
 			this.tbName = new System.Windows.Forms.TextBox();
 			this.lblOrigin = NewLabel("Origin X, Y, Z:", 12, 215);
-			this.nudOrigin = new System.Windows.Forms.NumericUpDown[3];
+			this.tbOrigin = new System.Windows.Forms.TextBox[3];
 			for (int i = 0; i < 3; i++)
 			{
-				this.nudOrigin[i] = NewNumberBox(0, 3, 110 + 76 * i, 213, 7 + i);
+				this.tbOrigin[i] = NewNumberBox("0", 110 + 96 * i, 213, 7 + i);
 			}
 			this.lblError = NewLabel("", 12, 245);
 			this.btnOK = new System.Windows.Forms.Button();
@@ -213,7 +214,7 @@ namespace Edit
 			// 
 			// btnOK
 			// 
-			this.btnOK.Location = new System.Drawing.Point(186, 270);
+			this.btnOK.Location = new System.Drawing.Point(246, 270);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 26);
 			this.btnOK.TabIndex = 10;
@@ -224,7 +225,7 @@ namespace Edit
 			// btnCancel
 			// 
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnCancel.Location = new System.Drawing.Point(267, 270);
+			this.btnCancel.Location = new System.Drawing.Point(327, 270);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 26);
 			this.btnCancel.TabIndex = 11;
@@ -237,18 +238,18 @@ namespace Edit
 			this.CancelButton = this.btnCancel;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(350, 306);
+			this.ClientSize = new System.Drawing.Size(410, 306);
 			this.Controls.Add(this.lblKind);
 			this.Controls.Add(this.cbKind);
 			this.Controls.AddRange(this.lblSizes);
-			this.Controls.AddRange(this.nudSizes);
+			this.Controls.AddRange(this.tbSizes);
 			this.Controls.Add(this.lblResolution);
-			this.Controls.Add(this.nudResolution);
+			this.Controls.Add(this.tbResolution);
 			this.Controls.Add(this.cbBSplines);
 			this.Controls.Add(this.lblName);
 			this.Controls.Add(this.tbName);
 			this.Controls.Add(this.lblOrigin);
-			this.Controls.AddRange(this.nudOrigin);
+			this.Controls.AddRange(this.tbOrigin);
 			this.Controls.Add(this.lblError);
 			this.Controls.Add(this.btnOK);
 			this.Controls.Add(this.btnCancel);

@@ -66,12 +66,12 @@ namespace Edit
 		private System.Windows.Forms.Label lblTranslateX;
 		private System.Windows.Forms.Label lblTranslateY;
 		private System.Windows.Forms.Label lblTranslateZ;
-		private System.Windows.Forms.NumericUpDown nudTranslateX;
-		private System.Windows.Forms.NumericUpDown nudTranslateY;
-		private System.Windows.Forms.NumericUpDown nudTranslateZ;
+		private System.Windows.Forms.TextBox tbTranslateX;
+		private System.Windows.Forms.TextBox tbTranslateY;
+		private System.Windows.Forms.TextBox tbTranslateZ;
 		private System.Windows.Forms.GroupBox gbRotate;
 		private System.Windows.Forms.Label lblAngle;
-		private System.Windows.Forms.NumericUpDown nudAngle;
+		private System.Windows.Forms.TextBox tbAngle;
 		private System.Windows.Forms.RadioButton rbAxisX;
 		private System.Windows.Forms.RadioButton rbAxisY;
 		private System.Windows.Forms.RadioButton rbAxisZ;
@@ -82,9 +82,9 @@ namespace Edit
 		private System.Windows.Forms.Label lblOriginX;
 		private System.Windows.Forms.Label lblOriginY;
 		private System.Windows.Forms.Label lblOriginZ;
-		private System.Windows.Forms.NumericUpDown nudOriginX;
-		private System.Windows.Forms.NumericUpDown nudOriginY;
-		private System.Windows.Forms.NumericUpDown nudOriginZ;
+		private System.Windows.Forms.TextBox tbOriginX;
+		private System.Windows.Forms.TextBox tbOriginY;
+		private System.Windows.Forms.TextBox tbOriginZ;
 		private System.Windows.Forms.Button btnMoveOrigin;
 		private System.Windows.Forms.Button btnApply;
 		private System.Windows.Forms.Button btnResetOrientation;
@@ -115,7 +115,7 @@ namespace Edit
 
 		public TranslateValue TranslateBy
 		{
-			get { return new TranslateValue((double)nudTranslateX.Value, (double)nudTranslateY.Value, (double)nudTranslateZ.Value); }
+			get { return new TranslateValue(Number(tbTranslateX), Number(tbTranslateY), Number(tbTranslateZ)); }
 		}
 
 		public CoordSystem TransformCoordSystem
@@ -128,7 +128,7 @@ namespace Edit
 		/// </summary>
 		public double RotateBy
 		{
-			get { return (double)nudAngle.Value; }
+			get { return Number(tbAngle); }
 		}
 
 		public Axis TransformationAxis
@@ -145,14 +145,23 @@ namespace Edit
 
 		public LocalFrameOriginCoords LocalFrameOrigin
 		{
-			get { return new LocalFrameOriginCoords((double)nudOriginX.Value, (double)nudOriginY.Value, (double)nudOriginZ.Value); }
+			get { return new LocalFrameOriginCoords(Number(tbOriginX), Number(tbOriginY), Number(tbOriginZ)); }
 		}
 
 		public void SetLocalFrameOrigin(double x, double y, double z)
 		{
-			nudOriginX.Value = (decimal)x;
-			nudOriginY.Value = (decimal)y;
-			nudOriginZ.Value = (decimal)z;
+			tbOriginX.Text = x.ToString("0.###");
+			tbOriginY.Text = y.ToString("0.###");
+			tbOriginZ.Text = z.ToString("0.###");
+		}
+
+		/// <summary>
+		/// The number typed in a field; 0 when it holds none
+		/// </summary>
+		private static double Number(System.Windows.Forms.TextBox aBox)
+		{
+			double value;
+			return double.TryParse(aBox.Text, out value) ? value : 0.0;
 		}
 
 		private static void Raise(PositionAndOrientationFormEvent formEvent)
@@ -193,15 +202,12 @@ namespace Edit
 			}
 		}
 
-		private static void InitCoordinate(System.Windows.Forms.NumericUpDown aBox, int x, int y, int tabIndex)
+		private static void InitCoordinate(System.Windows.Forms.TextBox aBox, int x, int y, int tabIndex)
 		{
-			aBox.DecimalPlaces = 3;
-			aBox.Minimum = -1000000;
-			aBox.Maximum = 1000000;
+			aBox.Text = "0";
 			aBox.Location = new System.Drawing.Point(x, y);
-			aBox.Size = new System.Drawing.Size(70, 20);
+			aBox.Size = new System.Drawing.Size(80, 20);
 			aBox.TabIndex = tabIndex;
-			aBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		}
 
 		private static void InitLabel(System.Windows.Forms.Label aLabel, string text, int x, int y)
@@ -217,12 +223,12 @@ namespace Edit
 			this.lblTranslateX = new System.Windows.Forms.Label();
 			this.lblTranslateY = new System.Windows.Forms.Label();
 			this.lblTranslateZ = new System.Windows.Forms.Label();
-			this.nudTranslateX = new System.Windows.Forms.NumericUpDown();
-			this.nudTranslateY = new System.Windows.Forms.NumericUpDown();
-			this.nudTranslateZ = new System.Windows.Forms.NumericUpDown();
+			this.tbTranslateX = new System.Windows.Forms.TextBox();
+			this.tbTranslateY = new System.Windows.Forms.TextBox();
+			this.tbTranslateZ = new System.Windows.Forms.TextBox();
 			this.gbRotate = new System.Windows.Forms.GroupBox();
 			this.lblAngle = new System.Windows.Forms.Label();
-			this.nudAngle = new System.Windows.Forms.NumericUpDown();
+			this.tbAngle = new System.Windows.Forms.TextBox();
 			this.rbAxisX = new System.Windows.Forms.RadioButton();
 			this.rbAxisY = new System.Windows.Forms.RadioButton();
 			this.rbAxisZ = new System.Windows.Forms.RadioButton();
@@ -233,9 +239,9 @@ namespace Edit
 			this.lblOriginX = new System.Windows.Forms.Label();
 			this.lblOriginY = new System.Windows.Forms.Label();
 			this.lblOriginZ = new System.Windows.Forms.Label();
-			this.nudOriginX = new System.Windows.Forms.NumericUpDown();
-			this.nudOriginY = new System.Windows.Forms.NumericUpDown();
-			this.nudOriginZ = new System.Windows.Forms.NumericUpDown();
+			this.tbOriginX = new System.Windows.Forms.TextBox();
+			this.tbOriginY = new System.Windows.Forms.TextBox();
+			this.tbOriginZ = new System.Windows.Forms.TextBox();
 			this.btnMoveOrigin = new System.Windows.Forms.Button();
 			this.btnApply = new System.Windows.Forms.Button();
 			this.btnResetOrientation = new System.Windows.Forms.Button();
@@ -249,20 +255,20 @@ namespace Edit
 			// gbTranslate
 			// 
 			InitLabel(this.lblTranslateX, "X", 10, 24);
-			InitLabel(this.lblTranslateY, "Y", 105, 24);
-			InitLabel(this.lblTranslateZ, "Z", 200, 24);
-			InitCoordinate(this.nudTranslateX, 25, 20, 0);
-			InitCoordinate(this.nudTranslateY, 120, 20, 1);
-			InitCoordinate(this.nudTranslateZ, 215, 20, 2);
+			InitLabel(this.lblTranslateY, "Y", 110, 24);
+			InitLabel(this.lblTranslateZ, "Z", 210, 24);
+			InitCoordinate(this.tbTranslateX, 25, 20, 0);
+			InitCoordinate(this.tbTranslateY, 125, 20, 1);
+			InitCoordinate(this.tbTranslateZ, 225, 20, 2);
 			this.gbTranslate.Controls.Add(this.lblTranslateX);
-			this.gbTranslate.Controls.Add(this.nudTranslateX);
+			this.gbTranslate.Controls.Add(this.tbTranslateX);
 			this.gbTranslate.Controls.Add(this.lblTranslateY);
-			this.gbTranslate.Controls.Add(this.nudTranslateY);
+			this.gbTranslate.Controls.Add(this.tbTranslateY);
 			this.gbTranslate.Controls.Add(this.lblTranslateZ);
-			this.gbTranslate.Controls.Add(this.nudTranslateZ);
+			this.gbTranslate.Controls.Add(this.tbTranslateZ);
 			this.gbTranslate.Location = new System.Drawing.Point(8, 8);
 			this.gbTranslate.Name = "gbTranslate";
-			this.gbTranslate.Size = new System.Drawing.Size(300, 52);
+			this.gbTranslate.Size = new System.Drawing.Size(316, 52);
 			this.gbTranslate.TabIndex = 0;
 			this.gbTranslate.TabStop = false;
 			this.gbTranslate.Text = "Translate By";
@@ -270,33 +276,31 @@ namespace Edit
 			// gbRotate
 			// 
 			InitLabel(this.lblAngle, "Angle (deg)", 10, 24);
-			InitCoordinate(this.nudAngle, 80, 20, 0);
-			this.nudAngle.Minimum = -360;
-			this.nudAngle.Maximum = 360;
-			this.rbAxisX.AutoSize = true;
+			InitCoordinate(this.tbAngle, 85, 20, 0);
+			this.rbAxisX.Size = new System.Drawing.Size(40, 20);
 			this.rbAxisX.Checked = true;
-			this.rbAxisX.Location = new System.Drawing.Point(165, 22);
+			this.rbAxisX.Location = new System.Drawing.Point(175, 22);
 			this.rbAxisX.Name = "rbAxisX";
 			this.rbAxisX.TabIndex = 1;
 			this.rbAxisX.Text = "X";
-			this.rbAxisY.AutoSize = true;
-			this.rbAxisY.Location = new System.Drawing.Point(210, 22);
+			this.rbAxisY.Size = new System.Drawing.Size(40, 20);
+			this.rbAxisY.Location = new System.Drawing.Point(220, 22);
 			this.rbAxisY.Name = "rbAxisY";
 			this.rbAxisY.TabIndex = 2;
 			this.rbAxisY.Text = "Y";
-			this.rbAxisZ.AutoSize = true;
-			this.rbAxisZ.Location = new System.Drawing.Point(255, 22);
+			this.rbAxisZ.Size = new System.Drawing.Size(40, 20);
+			this.rbAxisZ.Location = new System.Drawing.Point(265, 22);
 			this.rbAxisZ.Name = "rbAxisZ";
 			this.rbAxisZ.TabIndex = 3;
 			this.rbAxisZ.Text = "Z";
 			this.gbRotate.Controls.Add(this.lblAngle);
-			this.gbRotate.Controls.Add(this.nudAngle);
+			this.gbRotate.Controls.Add(this.tbAngle);
 			this.gbRotate.Controls.Add(this.rbAxisX);
 			this.gbRotate.Controls.Add(this.rbAxisY);
 			this.gbRotate.Controls.Add(this.rbAxisZ);
 			this.gbRotate.Location = new System.Drawing.Point(8, 66);
 			this.gbRotate.Name = "gbRotate";
-			this.gbRotate.Size = new System.Drawing.Size(300, 52);
+			this.gbRotate.Size = new System.Drawing.Size(316, 52);
 			this.gbRotate.TabIndex = 1;
 			this.gbRotate.TabStop = false;
 			this.gbRotate.Text = "Rotate By";
@@ -318,7 +322,7 @@ namespace Edit
 			this.gbCoordSystem.Controls.Add(this.rbGlobalCS);
 			this.gbCoordSystem.Location = new System.Drawing.Point(8, 124);
 			this.gbCoordSystem.Name = "gbCoordSystem";
-			this.gbCoordSystem.Size = new System.Drawing.Size(300, 52);
+			this.gbCoordSystem.Size = new System.Drawing.Size(316, 52);
 			this.gbCoordSystem.TabIndex = 2;
 			this.gbCoordSystem.TabStop = false;
 			this.gbCoordSystem.Text = "Coordinate System";
@@ -326,12 +330,12 @@ namespace Edit
 			// gbLocalFrameOrigin
 			// 
 			InitLabel(this.lblOriginX, "X", 10, 24);
-			InitLabel(this.lblOriginY, "Y", 105, 24);
-			InitLabel(this.lblOriginZ, "Z", 200, 24);
-			InitCoordinate(this.nudOriginX, 25, 20, 0);
-			InitCoordinate(this.nudOriginY, 120, 20, 1);
-			InitCoordinate(this.nudOriginZ, 215, 20, 2);
-			this.btnMoveOrigin.Location = new System.Drawing.Point(195, 48);
+			InitLabel(this.lblOriginY, "Y", 110, 24);
+			InitLabel(this.lblOriginZ, "Z", 210, 24);
+			InitCoordinate(this.tbOriginX, 25, 20, 0);
+			InitCoordinate(this.tbOriginY, 125, 20, 1);
+			InitCoordinate(this.tbOriginZ, 225, 20, 2);
+			this.btnMoveOrigin.Location = new System.Drawing.Point(215, 48);
 			this.btnMoveOrigin.Name = "btnMoveOrigin";
 			this.btnMoveOrigin.Size = new System.Drawing.Size(90, 24);
 			this.btnMoveOrigin.TabIndex = 3;
@@ -339,15 +343,15 @@ namespace Edit
 			this.btnMoveOrigin.UseVisualStyleBackColor = true;
 			this.btnMoveOrigin.Click += new System.EventHandler(this.btnMoveOrigin_Click);
 			this.gbLocalFrameOrigin.Controls.Add(this.lblOriginX);
-			this.gbLocalFrameOrigin.Controls.Add(this.nudOriginX);
+			this.gbLocalFrameOrigin.Controls.Add(this.tbOriginX);
 			this.gbLocalFrameOrigin.Controls.Add(this.lblOriginY);
-			this.gbLocalFrameOrigin.Controls.Add(this.nudOriginY);
+			this.gbLocalFrameOrigin.Controls.Add(this.tbOriginY);
 			this.gbLocalFrameOrigin.Controls.Add(this.lblOriginZ);
-			this.gbLocalFrameOrigin.Controls.Add(this.nudOriginZ);
+			this.gbLocalFrameOrigin.Controls.Add(this.tbOriginZ);
 			this.gbLocalFrameOrigin.Controls.Add(this.btnMoveOrigin);
 			this.gbLocalFrameOrigin.Location = new System.Drawing.Point(8, 182);
 			this.gbLocalFrameOrigin.Name = "gbLocalFrameOrigin";
-			this.gbLocalFrameOrigin.Size = new System.Drawing.Size(300, 80);
+			this.gbLocalFrameOrigin.Size = new System.Drawing.Size(316, 80);
 			this.gbLocalFrameOrigin.TabIndex = 3;
 			this.gbLocalFrameOrigin.TabStop = false;
 			this.gbLocalFrameOrigin.Text = "Local Frame Origin";
@@ -374,7 +378,7 @@ namespace Edit
 			// 
 			// btnClose
 			// 
-			this.btnClose.Location = new System.Drawing.Point(228, 272);
+			this.btnClose.Location = new System.Drawing.Point(244, 272);
 			this.btnClose.Name = "btnClose";
 			this.btnClose.Size = new System.Drawing.Size(80, 28);
 			this.btnClose.TabIndex = 6;
@@ -386,7 +390,7 @@ namespace Edit
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(316, 308);
+			this.ClientSize = new System.Drawing.Size(332, 308);
 			this.Controls.Add(this.gbTranslate);
 			this.Controls.Add(this.gbRotate);
 			this.Controls.Add(this.gbCoordSystem);
