@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 public static unsafe class Arena
 {
     const int Size = 64 << 20;
+    // the address is a hint that Linux follows where it is free; MAP_32BIT (0x40) also asks for it on x86-64
     const int PROT_READ_WRITE = 3, MAP_PRIVATE_ANONYMOUS_32BIT = 0x02 | 0x20 | 0x40;
 
     static byte* s_next, s_end;

@@ -56,22 +56,23 @@ namespace GeomProxy
             m_pSceneItem->SetOrigin(&pt);
         }
 
-        public unsafe void TranslateByLocalVector(double x, double y, double z)
+        public void TranslateByLocalVector(double x, double y, double z)
         {
-            if (IsEmpty())
-                return;
-            DIVect v;
-            new Point3d(x, y, z).CopyTo(&v);
-            m_pSceneItem->TranslateBy(&v, true);
+            TranslateBy(x, y, z, true);
         }
 
-        public unsafe void TranslateByGlobalVector(double x, double y, double z)
+        public void TranslateByGlobalVector(double x, double y, double z)
+        {
+            TranslateBy(x, y, z, false);
+        }
+
+        private unsafe void TranslateBy(double x, double y, double z, bool bLocal)
         {
             if (IsEmpty())
                 return;
             DIVect v;
             new Point3d(x, y, z).CopyTo(&v);
-            m_pSceneItem->TranslateBy(&v, false);
+            m_pSceneItem->TranslateBy(&v, bLocal);
         }
 
         public unsafe void ResetOrientation()
