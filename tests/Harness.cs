@@ -71,10 +71,11 @@ public unsafe abstract class ExplorerTest : IDisposable
         return string.Join("\n", Nodes(Tree.Nodes).Select(node => new string(' ', 2 * node.Level) + node.Text));
     }
 
-    /// <summary>Clicks the nodes in turn, the later ones with Ctrl or Shift held as given.</summary>
+    /// <summary>Clicks the nodes in turn (first, when given, plainly), the later ones with Ctrl or Shift held as given.</summary>
     protected void Select(string first, string modifier = null, params string[] more)
     {
-        ClickNode(Node(first));
+        if (first != null)
+            ClickNode(Node(first));
         foreach (string name in more)
         {
             typeof(Explorer).GetField(modifier == "Shift" ? "m_bShiftDown" : "m_bControlDown", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(explorer, true);

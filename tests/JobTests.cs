@@ -17,6 +17,13 @@ public unsafe class JobTests : ExplorerTest
 
         Explorer.Display((IntPtr)model, (IntPtr)view, 0, IntPtr.Zero);
         Assert.Same(explorer, Application.OpenForms.OfType<Explorer>().Single());
+
+        // no model: an empty tree, and the whole-model menus do nothing
+        explorer.Close();
+        Explorer.Display(IntPtr.Zero, (IntPtr)view, 0, IntPtr.Zero);
+        explorer = (Explorer)Application.OpenForms["Explorer"];
+        Assert.Empty(Tree.Nodes);
+        Click("hideAllToolStripMenuItem");
     }
 
     [Fact]
@@ -234,7 +241,7 @@ public unsafe class JobTests : ExplorerTest
         Assert.Equal("Body Shaft Holes Outline Note Cover Gap Bracket Front Grid", Selected());
         Click("clearSelectionToolStripMenuItem");
         Assert.Equal("", Selected());
-        Call("ModelTreeView_KeyDown", Tree, new KeyEventArgs(Keys.A));
+        Call("ModelTreeView_KeyDown", Tree, new KeyEventArgs(Keys.Control | Keys.A));
         Assert.Equal(10, Selected().Split(' ').Length);
     }
 

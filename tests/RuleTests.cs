@@ -15,6 +15,10 @@ public unsafe class RuleTests : ExplorerTest
         Assert.Equal("Shaft Holes Outline Note Cover", Selected());
         Select("Shaft", "Ctrl", "Cover", "Shaft");
         Assert.Equal("Cover", Selected());
+        // Shift on the last clicked node, after Ctrl took another node off: no range
+        Select("Shaft", "Ctrl", "Cover", "Bracket", "Cover");
+        Select(null, "Shift", "Bracket");
+        Assert.Equal("Shaft Bracket", Selected());
     }
 
     [Fact]

@@ -438,6 +438,12 @@ namespace Edit
 			ClearSelection();
 
 			ModelTreeView.Nodes.Clear();
+			m_nodePrevSelection = null;
+
+			if (m_model == null)
+			{
+				return;
+			}
 
 			TreeViewFillModelSections();
 
@@ -1165,7 +1171,7 @@ namespace Edit
 		
 		private void ModelTreeView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{ 
-			if (e.KeyCode == System.Windows.Forms.Keys.A)
+			if (e.KeyData == (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A))
 			{
 				SelectAll();
 				return;
@@ -1241,6 +1247,10 @@ namespace Edit
 
 		private void hideAllToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			if (m_model == null)
+			{
+				return;
+			}
 			m_model.ShowAll(false);
 			UpdateView();
 	
@@ -1249,6 +1259,10 @@ namespace Edit
 
 		private void showAllToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			if (m_model == null)
+			{
+				return;
+			}
 			m_model.ShowAll(true);
 			UpdateView();
 
@@ -1317,6 +1331,10 @@ namespace Edit
 
 		private void newObjectMainMnuItem_Click(object sender, EventArgs e)
 		{
+			if (m_model == null)
+			{
+				return;
+			}
 			using (NewStandardObjectForm newObject = new NewStandardObjectForm(m_model))
 			{
 				bool isTopMost = TopMost;

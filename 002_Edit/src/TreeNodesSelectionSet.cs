@@ -137,6 +137,7 @@ namespace Edit
 		public void GetSemiRange(TreeNode node0, TreeNode node1, ArrayList aSet)
 		{
 			aSet.Clear();
+			if (node1 == node0) return; // empty semi-range
 			// Loop 1
 			TreeNode ptr = node1;
 			while (true)
