@@ -46,6 +46,11 @@ public unsafe class DialogTests : ExplorerTest
         Assert.Equal("C3DSection Torus type=Torus origin=5,0,0 orientation=1,0,0,0,1,0,0,0,1 sizes=4,1,0 resolution=24", Line("Torus"));
         Assert.Equal("Torus", Tree.Nodes[3].Text);
         Assert.Contains(" current ", Line("Body"));
+
+        // a builder that was given no origin builds at the global origin
+        using (GeomProxy.StdShapeBuilderManaged builder = new GeomProxy.StdShapeBuilderManaged(new GeomProxy.ModelNet((IntPtr)model), false))
+            builder.BuildCircle(2);
+        Assert.StartsWith("LineSection Circle type=Circle origin=0,0,0 ", Line("Circle"));
     }
 
     [Fact]

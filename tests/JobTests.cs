@@ -279,5 +279,6 @@ public unsafe class JobTests : ExplorerTest
         Assert.Equal(0, view->selectionCount);
         Assert.Null(Application.OpenForms["Explorer"]);
         Assert.Equal(0, model->clients[0]);
+        GeomProxy.ModelNet.GetModel().UnregisterNotifyClient(1);
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using GeomProxy;
 using Xunit;
@@ -68,7 +69,7 @@ public unsafe class RuleTests : ExplorerTest
     {
         model = ModelFile.Load(text);
         ModelEditorManaged editor = new ModelEditorManaged(CWnd.Create(model, false));
-        editor.AttachModel(new ModelNet((int)model));
+        editor.AttachModel(new ModelNet((IntPtr)model));
         editor.SelectionChanged(null);
         Assert.Equal(current, Arena.Text(model->pCurrent == null ? null : model->pCurrent->name));
     }
@@ -77,7 +78,7 @@ public unsafe class RuleTests : ExplorerTest
     public void SubtractNeedsACurrentSectionOtherThanTheTool_ClearAllRemovesTheTool()
     {
         model = ModelFile.Load("C3DSection A current\nC3DSection B\n");
-        ModelNet modelNet = new ModelNet((int)model);
+        ModelNet modelNet = new ModelNet((IntPtr)model);
         ModelEditorManaged editor = new ModelEditorManaged();
         Assert.False(editor.Subtract(modelNet.GetSection(0), modelNet, true));
         Assert.True(editor.Subtract(modelNet.GetSection(1), modelNet, true));

@@ -1488,16 +1488,13 @@ namespace Edit
 
 			m_theExplorer = new Explorer();
 
-			int nModel = ptrModel.ToInt32();
-			int nView  = ptruViewBase.ToInt32();
-
-			if (nModel != 0)
+			if (ptrModel != IntPtr.Zero)
 			{
-				m_theExplorer.m_model = new ModelNet(nModel);
+				m_theExplorer.m_model = new ModelNet(ptrModel);
 			}
-			if (nView != 0)
+			if (ptruViewBase != IntPtr.Zero)
 			{
-				m_theExplorer.m_viewAdaptor = new ViewAdapterManaged(nView);
+				m_theExplorer.m_viewAdaptor = new ViewAdapterManaged(ptruViewBase);
 			}
 
 			m_theExplorer.SetFunctionality(functionality);

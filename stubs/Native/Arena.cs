@@ -1,14 +1,12 @@
 // Stand-in for the host application's native core (not the real core): the memory that its
-// objects live in. The project passes native addresses through int, so every native object
-// comes from one block mapped below 2 GiB. Nothing is freed: a removed item stays readable.
+// objects live in, one mapped block. Nothing is freed: a removed item stays readable.
 using System;
 using System.Runtime.InteropServices;
 
 public static unsafe class Arena
 {
     const int Size = 64 << 20;
-    // the address is a hint that Linux follows where it is free; MAP_32BIT (0x40) also asks for it on x86-64
-    const int PROT_READ_WRITE = 3, MAP_PRIVATE_ANONYMOUS_32BIT = 0x02 | 0x20 | 0x40;
+    const int PROT_READ_WRITE = 3, MAP_PRIVATE_ANONYMOUS = 0x02 | 0x20;
 
     static byte* s_next, s_end;
 
@@ -25,9 +23,9 @@ public static unsafe class Arena
     {
         if (s_next == null)
         {
-            long block = (long)mmap((IntPtr)0x10000000, (UIntPtr)Size, PROT_READ_WRITE, MAP_PRIVATE_ANONYMOUS_32BIT, -1, IntPtr.Zero);
-            if (block == -1 || block + Size > int.MaxValue)
-                throw new OutOfMemoryException("no memory below 2 GiB for the native objects");
+            long block = (long)mmap(IntPtr.Zero, (UIntPtr)Size, PROT_READ_WRITE, MAP_PRIVATE_ANONYMOUS, -1, IntPtr.Zero);
+            if (block == -1)
+                throw new OutOfMemoryException("no memory for the native objects");
             s_next = (byte*)block;
             s_end = s_next + Size;
         }

@@ -27,7 +27,7 @@ public unsafe struct CWnd
     }
 
     /// <summary>CM_VIEW_CHANGED_SCENE_ITEM makes the item the current section, or leaves none current when it already was.</summary>
-    public void SendMessage(CME_MSG msg, uint param, int lParam)
+    public void SendMessage(CME_MSG msg, uint param, IntPtr lParam)
     {
         if (msg != CME_MSG.CM_CLASSMSG || param != (uint)CM_PARAM.CM_VIEW_CHANGED_SCENE_ITEM)
             return;

@@ -79,6 +79,7 @@ namespace GeomProxy
         {
             m_model = model;
             m_name = "";
+            m_sectionOrigin = new Point3d();
             g_tol = 1e-08;
             m_useBSplines = useBSplines;
         }

@@ -51,15 +51,15 @@ namespace GeomProxy
 
         public unsafe void SelectionChanged(SceneItemManaged itemManaged)
         {
-            int pItem;
+            IntPtr pItem;
 
             if (m_pModelEditor != null)
             {
                 if (itemManaged == null)
                 {
                     SectionNet pSection = m_model != null ? m_model.GetCurrentSection() : new SectionNet();
-                    pItem = (int)pSection.GetSceneItem();
-                    if (pItem != 0)
+                    pItem = (IntPtr)pSection.GetSceneItem();
+                    if (pItem != IntPtr.Zero)
                     {        
                         if (m_model.GetSectionsCount() > 1)
                         {
@@ -74,10 +74,10 @@ namespace GeomProxy
                 }
                 else
                 {
-                    pItem = (int)itemManaged.GetSceneItem();
+                    pItem = (IntPtr)itemManaged.GetSceneItem();
                 }
 
-                if (pItem != 0)
+                if (pItem != IntPtr.Zero)
                 {
                     m_pModelEditor->SendMessage(CME_MSG.CM_CLASSMSG, (uint)(CM_PARAM.CM_VIEW_CHANGED_SCENE_ITEM), pItem);
                 }

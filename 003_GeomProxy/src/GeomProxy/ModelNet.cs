@@ -15,7 +15,7 @@ namespace GeomProxy
             m_pModel = null;
         }
 
-        public unsafe ModelNet(int pModel)
+        public unsafe ModelNet(IntPtr pModel)
         {
             m_pModel = (Model*)pModel;
         }
@@ -200,7 +200,8 @@ namespace GeomProxy
 
         public unsafe void UnregisterNotifyClient(int clientID)
         {
-            m_pModel->UnregisterNotifyClient(clientID, 0);
+            if (m_pModel != null)
+                m_pModel->UnregisterNotifyClient(clientID, 0);
         }
 
         #region IDisposable Members

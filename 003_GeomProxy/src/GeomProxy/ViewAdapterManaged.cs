@@ -8,7 +8,7 @@ namespace GeomProxy
     {
         private unsafe ViewBase* m_pView;
 
-        public unsafe ViewAdapterManaged(int pAdaptor)
+        public unsafe ViewAdapterManaged(IntPtr pAdaptor)
         {
             m_pView = (ViewBase*)pAdaptor;
         }
