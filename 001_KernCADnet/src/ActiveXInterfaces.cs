@@ -95,7 +95,7 @@ namespace KernCADnet {
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Nodes([MarshalAs(UnmanagedType.Interface), In] IKO_TColStd_Array1OfInteger Nodes);
         [MethodImpl(MethodImplOptions.InternalCall)]
-        void HasParameters([In] bool val);
+        void HasParameters(ref bool val);
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Parameters([MarshalAs(UnmanagedType.Interface), In] IKO_TColStd_Array1OfReal @params);
     }
