@@ -32,9 +32,9 @@ namespace GeomProxy
         /// </summary>
         public unsafe void CopyTo(DIVect* v)
         {
-            *(double*)((DIPoint*)v) = X;
-            *(double*)((DIVect*)((byte*)v + 8)) = Y;
-            *(double*)((DIPoint*)((byte*)v + 16)) = Z;
+            v->x = X;
+            v->y = Y;
+            v->z = Z;
         }
 
         /// <summary>
@@ -42,9 +42,9 @@ namespace GeomProxy
         /// </summary>
         public unsafe void CopyTo(DIPoint* pt)
         {
-            *(double*)((DIPoint*)pt) = X;
-            *(double*)((DIVect*)((byte*)pt + 8)) = Y;
-            *(double*)((DIPoint*)((byte*)pt + 16)) = Z;
+            pt->x = X;
+            pt->y = Y;
+            pt->z = Z;
         }
     }
 
@@ -109,11 +109,10 @@ namespace GeomProxy
 
         public void CheckCylinderParams(double radius, double height, int geomResolution)
         {
-            double tol = g_tol;
-            if (radius <= tol)
+            if (radius <= g_tol)
                 throw new CheckParamsException("Circle radius should be positive value");
 
-            if (height <= tol)
+            if (height <= g_tol)
                 throw new CheckParamsException("Circle height should be positive value");
 
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -128,11 +127,10 @@ namespace GeomProxy
 
         public void CheckConeParams(double baseRadius, double height, int geomResolution)
         {
-            double tol = g_tol;
-            if (baseRadius <= tol)
+            if (baseRadius <= g_tol)
                 throw new CheckParamsException("Cone base radius should be positive value");
 
-            if (height <= tol)
+            if (height <= g_tol)
                 throw new CheckParamsException("Cone height should be positive value");
 
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -147,11 +145,10 @@ namespace GeomProxy
 
         public void CheckDiskParams(double innerRadius, double outerRadius, int geomResolution)
         {
-            double tol = g_tol;
-            if (innerRadius <= tol)
+            if (innerRadius <= g_tol)
                 throw new CheckParamsException("Disk inner radius should be positive value");
 
-            if (outerRadius <= tol)
+            if (outerRadius <= g_tol)
                 throw new CheckParamsException("Disk outer radius should be positive value");
  
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -181,14 +178,13 @@ namespace GeomProxy
 
         public void CheckBoxParams(double width, double height, double length)
         {
-            double tol = g_tol;
-            if (width <= tol)
+            if (width <= g_tol)
                 throw new CheckParamsException("Box width should be positive value");
 
-            if (height <= tol)
+            if (height <= g_tol)
                 throw new CheckParamsException("Box height should be positive value");
 
-            if (length <= tol)
+            if (length <= g_tol)
                 throw new CheckParamsException("Box length should be positive value");
         }
 
@@ -201,11 +197,10 @@ namespace GeomProxy
 
         public void CheckTorusParams(double radius, double radiusTube, int geomResolution)
         {
-            double tol = g_tol;
-            if (radius <= tol)
+            if (radius <= g_tol)
                 throw new CheckParamsException("Torus radius should be positive value");
 
-            if (radiusTube <= tol)
+            if (radiusTube <= g_tol)
                 throw new CheckParamsException("Torus tube radius should be positive value");
 
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -236,11 +231,10 @@ namespace GeomProxy
 
         public void CheckEllipseParams(double bigRadius, double smallRadius)
         {
-            double tol = g_tol;
-            if (bigRadius <= tol)
+            if (bigRadius <= g_tol)
                 throw new CheckParamsException("Ellipse big radius should be positive value");
 
-            if (smallRadius <= tol)
+            if (smallRadius <= g_tol)
                 throw new CheckParamsException("Ellipse small radius should be positive value");
         }
 
@@ -295,7 +289,7 @@ namespace GeomProxy
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((Object)this);
+            GC.SuppressFinalize(this);
         }
 
         #endregion

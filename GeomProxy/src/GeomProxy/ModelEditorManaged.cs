@@ -33,7 +33,7 @@ namespace GeomProxy
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsEmpty()
         {
-            return m_pModelEditor == null ? true : false;
+            return m_pModelEditor == null;
         }
 
         public unsafe void Init(ViewAdapterManaged view)
@@ -208,7 +208,7 @@ namespace GeomProxy
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((Object)this);
+            GC.SuppressFinalize(this);
         }
 
         #endregion

@@ -24,20 +24,19 @@ namespace GeomProxy
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsEmpty()
         {
-            return m_pModel == null ? true : false;
+            return m_pModel == null;
         }
 
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsEmptyEx([MarshalAs(UnmanagedType.U1)] bool includeItems)
         {
-            Model* pModel = m_pModel;
-            if (pModel == null)
+            if (m_pModel == null)
                 return true;
 
-            int itemsCount = includeItems ? pModel->GetItemCount() : GetSectionsCount();
+            int itemsCount = includeItems ? m_pModel->GetItemCount() : GetSectionsCount();
 
-            return itemsCount == 0 ? true : false;
+            return itemsCount == 0;
         }
         #endregion
 
@@ -49,35 +48,30 @@ namespace GeomProxy
 
         public unsafe int GetItemCount()
         {
-            Model* pMod = m_pModel;
-            return pMod == null ? 0 : pMod->GetItemCount();
+            return m_pModel == null ? 0 : m_pModel->GetItemCount();
         }
 
         public unsafe int GetSectionsCount()
         {
-            Model* pMod = m_pModel;
-            return pMod == null ? 0 : pMod->GetItemsCount(Model.EScItemType.scSections);
+            return m_pModel == null ? 0 : m_pModel->GetItemsCount(Model.EScItemType.scSections);
         }
 
         public unsafe int GetItemsCount()
         {
-            Model* pMod = m_pModel;
-            return pMod == null ? 0 : pMod->GetItemsCount(Model.EScItemType.scItems);
+            return m_pModel == null ? 0 : m_pModel->GetItemsCount(Model.EScItemType.scItems);
         }
 
         #region Current Section Methods
         public unsafe SectionNet GetCurrentSection()
         {
-            Model* pMod = m_pModel;
-            return pMod == null ? new SectionNet() : new SectionNet(pMod->GetCurrentSection());
+            return m_pModel == null ? new SectionNet() : new SectionNet(m_pModel->GetCurrentSection());
         }
 
         public unsafe void SetCurrentSection(int section)
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return;
-            pMod->SetCurrentSection(section);
+            m_pModel->SetCurrentSection(section);
         }
 
         /// <summary>
@@ -85,28 +79,25 @@ namespace GeomProxy
         /// </summary>
         public unsafe void SetCurrentSection(SectionNet section)
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return;
-            pMod->SetCurrentSection(section == null ? null : section.GetSceneItem());
+            m_pModel->SetCurrentSection(section == null ? null : section.GetSceneItem());
         }
 
         public unsafe void ResetCurrentSection()
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return;
-            pMod->ResetCurrentSection();
+            m_pModel->ResetCurrentSection();
         }
         #endregion
         
         public unsafe SectionNet GetSection(int iSectionIdx)
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return new SectionNet();
 
-            return new SectionNet(pMod->GetSceneItem(iSectionIdx, Model.EScItemType.scSections));
+            return new SectionNet(m_pModel->GetSceneItem(iSectionIdx, Model.EScItemType.scSections));
         }
 
         /// <summary>
@@ -122,57 +113,51 @@ namespace GeomProxy
         /// </summary>
         public unsafe int FindSection(SectionNet aSection, [MarshalAs(UnmanagedType.U1)]bool bRecursive)
         {
-            Model* pMod = m_pModel;
-            if ((pMod == null) || aSection.IsEmpty())
+            if ((m_pModel == null) || aSection.IsEmpty())
                 return -1;
-            return pMod->FindSection(aSection.GetSceneItem(), bRecursive);
+            return m_pModel->FindSection(aSection.GetSceneItem(), bRecursive);
         }
 
         public unsafe SectionNet AddReplica(SectionNet aSection)
         {
-            Model* pMod = m_pModel;
-            if ((pMod == null) || aSection.IsEmpty())
+            if ((m_pModel == null) || aSection.IsEmpty())
                 return null;
 
-            SceneItem* pCopy = pMod->AddReplica(aSection.GetSceneItem());
+            SceneItem* pCopy = m_pModel->AddReplica(aSection.GetSceneItem());
             return pCopy == null ? null : new SectionNet(pCopy);
         }
 
         public unsafe SceneItemManaged GetItem(int iItemIdx)
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return null;
 
-            SceneItem* pItem = pMod->GetSceneItem(iItemIdx, Model.EScItemType.scItems);
+            SceneItem* pItem = m_pModel->GetSceneItem(iItemIdx, Model.EScItemType.scItems);
             return pItem == null ? null : new SceneItemManaged(pItem);
         }
 
 
         public unsafe void ShowAll([MarshalAs(UnmanagedType.U1)]bool bShow)
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return;
-            pMod->ProcessItems(bShow, false);
+            m_pModel->ProcessItems(bShow, false);
         }
         
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SwapSections(int i)
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return false;
-            return pMod->SwapSections(i);
+            return m_pModel->SwapSections(i);
         }
 
         public unsafe void SetPersistModifiedFlag([MarshalAs(UnmanagedType.U1)]bool fModified)
         {
-            Model* pMod = m_pModel;
-            if (pMod == null)
+            if (m_pModel == null)
                 return;
-            pMod->SetPersistModifiedFlag(fModified);
+            m_pModel->SetPersistModifiedFlag(fModified);
         }
 
         public unsafe void Detach(SceneItemManaged aItem)
@@ -195,7 +180,7 @@ namespace GeomProxy
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsModelStructureFlagOn(int flags)
         {
-            return (flags >> 1 & 1) != 0 ? true : false;
+            return (flags >> 1 & 1) != 0;
         }
 
         public unsafe void UnregisterNotifyClient(int clientID)
@@ -214,7 +199,7 @@ namespace GeomProxy
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((Object)this);
+            GC.SuppressFinalize(this);
         }
 
         #endregion

@@ -54,7 +54,7 @@ namespace GeomProxy
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool IsEmpty()
         {
-            return m_pSceneItem == null ? true : false;
+            return m_pSceneItem == null;
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace GeomProxy
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsEqualTo(SceneItemManaged aItem)
         {
-            return m_pSceneItem == aItem.m_pSceneItem ? true : false;
+            return m_pSceneItem == aItem.m_pSceneItem;
         }
         
         /// <summary>
@@ -72,9 +72,7 @@ namespace GeomProxy
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsSection()
         {
-            const String s = "CSectionBase";
-            bool result = CDispatchImpl.IsKindOf(m_pSceneItem, RTTICheck.GetRTTIClassDesc_k(s)) == 0 ? false : true;
-            return result;
+            return CDispatchImpl.IsKindOf(m_pSceneItem, RTTICheck.GetRTTIClassDesc_k("CSectionBase")) != 0;
         }
 
         /// <summary>
@@ -150,7 +148,7 @@ namespace GeomProxy
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasParent()
         {
-            return IsEmpty() ? false : (m_pSceneItem->pParent != null ? true : false);
+            return IsEmpty() ? false : m_pSceneItem->pParent != null;
         }
           
         #region IDisposable Members
@@ -163,7 +161,7 @@ namespace GeomProxy
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((Object)this);
+            GC.SuppressFinalize(this);
         }
 
         #endregion

@@ -98,7 +98,7 @@ namespace GeomProxy
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (disposing != false)
+            if (disposing)
             {
                 try
                 {

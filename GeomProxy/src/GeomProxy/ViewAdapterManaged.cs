@@ -73,7 +73,7 @@ namespace GeomProxy
 
         public void Dispose()
         {
-            this.Dispose(true); GC.SuppressFinalize((Object)this);
+            this.Dispose(true); GC.SuppressFinalize(this);
         }
 
         #endregion

@@ -16,8 +16,8 @@ namespace ModuleSupport
             {
                 System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
                 System.Threading.Monitor.Enter(@lock, ref lockTaken);
-                System.Runtime.CompilerServices.RuntimeHelpers.PrepareDelegate((System.Delegate)handler);
-                this.Push((object)handler);
+                System.Runtime.CompilerServices.RuntimeHelpers.PrepareDelegate(handler);
+                this.Push(handler);
             }
             finally
             {
