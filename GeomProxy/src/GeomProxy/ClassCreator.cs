@@ -70,7 +70,7 @@ namespace GeomProxy
         private ModelNet m_model;
         private string m_name;
         private Point3d m_sectionOrigin;
-        private double g_tol;
+        private double m_tol;
         private bool m_useBSplines;
 
         #region ConstructorDestructor
@@ -80,7 +80,7 @@ namespace GeomProxy
             m_model = model;
             m_name = "";
             m_sectionOrigin = new Point3d();
-            g_tol = 1e-08;
+            m_tol = 1e-08;
             m_useBSplines = useBSplines;
         }
 
@@ -109,10 +109,10 @@ namespace GeomProxy
 
         public void CheckCylinderParams(double radius, double height, int geomResolution)
         {
-            if (radius <= g_tol)
+            if (radius <= m_tol)
                 throw new CheckParamsException("Circle radius should be positive value");
 
-            if (height <= g_tol)
+            if (height <= m_tol)
                 throw new CheckParamsException("Circle height should be positive value");
 
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -127,10 +127,10 @@ namespace GeomProxy
 
         public void CheckConeParams(double baseRadius, double height, int geomResolution)
         {
-            if (baseRadius <= g_tol)
+            if (baseRadius <= m_tol)
                 throw new CheckParamsException("Cone base radius should be positive value");
 
-            if (height <= g_tol)
+            if (height <= m_tol)
                 throw new CheckParamsException("Cone height should be positive value");
 
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -145,10 +145,10 @@ namespace GeomProxy
 
         public void CheckDiskParams(double innerRadius, double outerRadius, int geomResolution)
         {
-            if (innerRadius <= g_tol)
+            if (innerRadius <= m_tol)
                 throw new CheckParamsException("Disk inner radius should be positive value");
 
-            if (outerRadius <= g_tol)
+            if (outerRadius <= m_tol)
                 throw new CheckParamsException("Disk outer radius should be positive value");
  
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -163,7 +163,7 @@ namespace GeomProxy
 
         public void CheckSphereParams(double radius, int geomResolution)
         {
-            if (radius <= g_tol)
+            if (radius <= m_tol)
                 throw new CheckParamsException("Sphere radius should be positive value");
       
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -178,13 +178,13 @@ namespace GeomProxy
 
         public void CheckBoxParams(double width, double height, double length)
         {
-            if (width <= g_tol)
+            if (width <= m_tol)
                 throw new CheckParamsException("Box width should be positive value");
 
-            if (height <= g_tol)
+            if (height <= m_tol)
                 throw new CheckParamsException("Box height should be positive value");
 
-            if (length <= g_tol)
+            if (length <= m_tol)
                 throw new CheckParamsException("Box length should be positive value");
         }
 
@@ -197,10 +197,10 @@ namespace GeomProxy
 
         public void CheckTorusParams(double radius, double radiusTube, int geomResolution)
         {
-            if (radius <= g_tol)
+            if (radius <= m_tol)
                 throw new CheckParamsException("Torus radius should be positive value");
 
-            if (radiusTube <= g_tol)
+            if (radiusTube <= m_tol)
                 throw new CheckParamsException("Torus tube radius should be positive value");
 
             if (geomResolution <= 0 || geomResolution > 10000)
@@ -219,7 +219,7 @@ namespace GeomProxy
 
         public void CheckCircleParams(double radius)
         {
-            if (radius <= g_tol)
+            if (radius <= m_tol)
                 throw new CheckParamsException("Circle radius should be positive value");
         }
 
@@ -231,10 +231,10 @@ namespace GeomProxy
 
         public void CheckEllipseParams(double bigRadius, double smallRadius)
         {
-            if (bigRadius <= g_tol)
+            if (bigRadius <= m_tol)
                 throw new CheckParamsException("Ellipse big radius should be positive value");
 
-            if (smallRadius <= g_tol)
+            if (smallRadius <= m_tol)
                 throw new CheckParamsException("Ellipse small radius should be positive value");
         }
 
