@@ -290,11 +290,11 @@ namespace Edit
 			while( iter.MoveNext() )
 			{
 				TreeNode node = iter.Current as TreeNode;
-				SectionNet object1 = node.Tag as SectionNet;
-				if( object1 == null )
+				SectionNet section = node.Tag as SectionNet;
+				if( section == null )
 					return "";
 
-				String sType = object1.GetSectionType();
+				String sType = section.GetSectionType();
 				if( type == "" )
 				{
 					type = sType;
