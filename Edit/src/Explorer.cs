@@ -33,8 +33,8 @@ namespace Edit
             eOverlayIdx                 = 8,
 			eMeasurementIdx             = 9,
 			eSectionOccIdx              = 10,
-            eBRepTextSectionId          = 11,
-            eBRepCharSectionId          = 12,
+            eBRepTextSectionIdx         = 11,
+            eBRepCharSectionIdx         = 12,
             eSmartLabelIdx              = 13
 		}
 
@@ -239,10 +239,10 @@ namespace Edit
 				retClassIndex = ClassTypeIndex.eMeasurementIdx;
 				break;
             case ValtaZaClassId.eBRepTextSectionId:
-                retClassIndex = ClassTypeIndex.eBRepTextSectionId;
+                retClassIndex = ClassTypeIndex.eBRepTextSectionIdx;
                 break;
             case ValtaZaClassId.eBRepCharSectionId:
-                retClassIndex = ClassTypeIndex.eBRepCharSectionId;
+                retClassIndex = ClassTypeIndex.eBRepCharSectionIdx;
                 break;
             case ValtaZaClassId.eSmartLabelId:
                 retClassIndex = ClassTypeIndex.eSmartLabelIdx;
@@ -678,7 +678,7 @@ namespace Edit
 			ItemControlsGroupBox.Enabled = HasSelection();
 		}
 
-		private void EnableGoToBullon()
+		private void EnableGoToButton()
 		{
 			bnGoTo.Enabled = HasSelectedItem() && !MultipleSelect();
 		}
@@ -725,7 +725,7 @@ namespace Edit
 				UpdateLayerValueBlock();
 				UpdateItemNameBlock();
 				EnableItemControlsGroupBox();
-				EnableGoToBullon();
+				EnableGoToButton();
 				UpdateObjectTypeBlock();
 				UpdateItemTypeBlock();
 				UpdateVisibleCheckBox();
@@ -733,9 +733,8 @@ namespace Edit
 				UpdateSetCurrentButton();
 				UpdateUpDownControls();
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				string  s = ex.Message;
 			}
 			m_bWorkingUpdatePage = false;
 		}
@@ -1291,7 +1290,7 @@ namespace Edit
 			}
 
 
-			SceneItemManaged tmp = m_SelectedItem;
+			SceneItemManaged selectedItem = m_SelectedItem;
 			SectionNet curSection = new SectionNet(m_SelectedItem);
 			SectionNet parentSection = new SectionNet(m_SelectedItem.GetParent());
 
@@ -1326,7 +1325,7 @@ namespace Edit
 
 			UpdateView();
 
-			SelectItem(tmp);
+			SelectItem(selectedItem);
 		}
 
 		private void newObjectMainMnuItem_Click(object sender, EventArgs e)
@@ -1478,7 +1477,7 @@ namespace Edit
 			UpdateView();
 		}
 
-		public static void Display(IntPtr ptrModel, IntPtr ptruViewBase, int functionality, IntPtr clientID)
+		public static void Display(IntPtr ptrModel, IntPtr ptrViewBase, int functionality, IntPtr clientID)
 		{
 			if ((m_theExplorer != null) && m_theExplorer.Visible)
 			{
@@ -1492,9 +1491,9 @@ namespace Edit
 			{
 				m_theExplorer.m_model = new ModelNet(ptrModel);
 			}
-			if (ptruViewBase != IntPtr.Zero)
+			if (ptrViewBase != IntPtr.Zero)
 			{
-				m_theExplorer.m_viewAdaptor = new ViewAdapterManaged(ptruViewBase);
+				m_theExplorer.m_viewAdaptor = new ViewAdapterManaged(ptrViewBase);
 			}
 
 			m_theExplorer.SetFunctionality(functionality);
